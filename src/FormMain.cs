@@ -344,7 +344,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             startInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Maximized;
             System.Diagnostics.Process.Start(startInfo);
 
-            frmCertificado a = new frmCertificado();
+            FormInstall a = new FormInstall();
             a.Show();
         }
 
@@ -1344,7 +1344,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             //seguimos con el UAC.
             try
             {
-                if (!UacHelper.IsProcessElevated)
+                if (!IsRunningAsAdministrator())
                 {
                     string dominio = System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().DomainName; 
                     if ((dominio == null)||(dominio == ""))
