@@ -618,6 +618,9 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                     case "Raiz":
                         store = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
                         break;
+                    case "Otros":
+                        store = new X509Store(StoreName.AddressBook, StoreLocation.CurrentUser);
+                        break;
                 }
                 try
                 {
