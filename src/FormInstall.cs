@@ -209,19 +209,15 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
         private string obtenerPathBoton()
         {
             string path = "";
-            string temp = pathCertificado[0];
-            if (temp == null)
+            OpenFileDialog abrirArchivo = new OpenFileDialog();
+            abrirArchivo.Filter = "cer (*.cer)|*.cer";
+            abrirArchivo.FilterIndex = 1;
+            abrirArchivo.Multiselect = false;
+            if (abrirArchivo.ShowDialog() == DialogResult.OK)
             {
-                OpenFileDialog abrirArchivo = new OpenFileDialog();
-                abrirArchivo.Filter = "cer (*.cer)|*.cer";
-                abrirArchivo.FilterIndex = 1;
-                abrirArchivo.Multiselect = false;
-                if (abrirArchivo.ShowDialog() == DialogResult.OK)
-                {
-                    string tempo = abrirArchivo.FileName;
-                    path = tempo;
-                    pathCertificado[0] = tempo;
-                }
+                string tempo = abrirArchivo.FileName;
+                path = tempo;
+                pathCertificado[0] = tempo;
             }
             if (path.Equals(""))
             {
@@ -391,9 +387,6 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                                         "claves estan dañadas. Para mas información comuníquese con Valmevel S.A.\n\r\n\rEl error " +
                                         "entregado por el sistema fue: " + ex.Message);
                                 }
-                                // This break leaves the loop over files, so any later dropped
-                                // files are not processed.
-                                break;
                             }
                             else
                             {
@@ -416,9 +409,6 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                                             "claves estan dañadas. Para mas información comuníquese con Valmevel S.A.\n\r\n\rEl error " +
                                             "entregado por el sistema fue: " + ex.Message);
                                     }
-                                    // This break leaves the loop over files, so any later dropped
-                                    // files are not processed.
-                                    break;
                                 }
                                 else
                                 {
@@ -441,9 +431,6 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                                                 "claves estan dañadas. Para mas información comuníquese con Valmevel S.A.\n\r\n\rEl error " +
                                                 "entregado por el sistema fue: " + ex.Message);
                                         }
-                                        // This break leaves the loop over files, so any later
-                                        // dropped files are not processed.
-                                        break;
                                     }
                                     else
                                     {
