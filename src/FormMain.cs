@@ -75,7 +75,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
 
         private void FormMain_Load(object sender, EventArgs e)
         {
-
+            CargarCombos();
         }
 
 
