@@ -63,7 +63,9 @@ namespace ZenleRa.Tests
 
         /// <summary>
         /// Makes a self-signed certificate and returns its .cer file. With clave, its private key goes into
-        /// Mono's key store (certmgr -importKey), which gives the key to every store's copy of it.
+        /// Mono's key store (certmgr -importKey), which gives the key to every store's copy of it. Mono cannot
+        /// read back a key whose private exponent is shorter than its modulus (a few keys in a hundred): such a
+        /// certificate is made again.
         /// </summary>
         public static string Certificado(string cn, bool clave)
         {
@@ -75,8 +77,21 @@ namespace ZenleRa.Tests
             {
                 Ejecutar(dir, "openssl", "pkcs12 -export -in c.pem -inkey k.pem -out c.pfx -passout pass:x -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1");
                 Ejecutar(dir, "certmgr", "-importKey -c -p x My c.pfx");
+                if (!ClaveLeida(Path.Combine(dir, "c.cer")))
+                    return Certificado(cn, clave);
             }
             return Path.Combine(dir, "c.cer");
+        }
+
+        static bool ClaveLeida(string cer)
+        {
+            X509Certificate2 cert = Agregar(cer, "My");
+            X509Store store = new X509Store("My", StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadWrite);
+            bool leida = store.Certificates.Find(X509FindType.FindByThumbprint, cert.Thumbprint, false)[0].HasPrivateKey;
+            store.Remove(cert);
+            store.Close();
+            return leida;
         }
 
         public static X509Certificate2 Agregar(string cer, string almacen)
