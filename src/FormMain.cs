@@ -281,13 +281,13 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             }
             else
             {
-                if (WebSiteIsAvailable("http://portal.example/login.aspx"))
+                if (WebSiteIsAvailable("https://portal.example/login.aspx"))
                 {
-                    UrlAutogestion = "http://portal.example/login.aspx";
+                    UrlAutogestion = "https://portal.example/login.aspx";
                 }
                 else
                 {
-                    UrlAutogestion = "http://portal2.example/login.aspx";
+                    UrlAutogestion = "https://portal2.example/login.aspx";
                 }
             }
             frm.Cerrar();
@@ -328,13 +328,13 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             }
             else
             {
-                if (WebSiteIsAvailable("http://portal.example/frmCertificados.aspx" + query))
+                if (WebSiteIsAvailable("https://portal.example/frmCertificados.aspx" + query))
                 {
-                    UrlAutogestion = "http://portal.example/frmCertificados.aspx";
+                    UrlAutogestion = "https://portal.example/frmCertificados.aspx";
                 }
                 else
                 {
-                    UrlAutogestion = "http://portal2.example/Login.aspx";
+                    UrlAutogestion = "https://portal2.example/Login.aspx";
                 }
             }
             frm.Cerrar();
@@ -1301,13 +1301,13 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             }
             else
             {
-                if (WebSiteIsAvailable("http://portal.example/frmRenovacionesDirectas.aspx"))
+                if (WebSiteIsAvailable("https://portal.example/frmRenovacionesDirectas.aspx"))
                 {
-                    url2 = "http://portal.example/frmRenovacionesDirectas.aspx";
+                    url2 = "https://portal.example/frmRenovacionesDirectas.aspx";
                 }
                 else
                 {
-                    url2 = "http://portal2.example/login.aspx";
+                    url2 = "https://portal2.example/login.aspx";
                 }
             }
             frm.Cerrar();

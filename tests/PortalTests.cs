@@ -33,7 +33,7 @@ namespace ZenleRa.Tests
                 string parametro = HttpUtility.UrlEncode(new ClaseEncripta("<encryption-key>").EncryptData("hashCert/'" + cert.Thumbprint + "'"));
                 for (int i = 0; i < 50 && !File.Exists(Navegador); i++)
                     Thread.Sleep(100);
-                Assert.Equal("http://portal2.example/login.aspx?parametro=" + parametro + "&s=1", File.ReadAllText(Navegador).Trim());
+                Assert.Equal("https://portal2.example/login.aspx?parametro=" + parametro + "&s=1", File.ReadAllText(Navegador).Trim());
                 Assert.Empty(d.Cajas);
             }
         }
@@ -47,6 +47,31 @@ namespace ZenleRa.Tests
                 Ayuda.Llamar(f, "cmdSolicitar_Click", f, EventArgs.Empty);
                 Assert.Equal(new[] { "Certificado Clase A|Si usted posee un Certificado Clase A haga click en SI.", "|Debe ingresar el Nombre de Usuario para continuar" }, d.Cajas);
                 Assert.False(File.Exists(Navegador));
+            }
+        }
+
+        [Fact]
+        public void SolicitarYDescargarEnvianLasCredencialesSoloPorHttps()
+        {
+            ClaseEncripta ce = new ClaseEncripta("<encryption-key>");
+            foreach (string[] caso in new[] { new[] { "cmdSolicitar_Click", "login.aspx", ",Hash/''" }, new[] { "cmdDescargar_Click", "Login.aspx", "" } })
+            {
+                File.Delete(Navegador);
+                using (FormMain f = new FormMain())
+                using (Dialogos d = new Dialogos(s => s is FormInstall) { Respuesta = "No" })
+                {
+                    Ayuda.Llamar(f, "FormMain_Load", f, EventArgs.Empty);
+                    Ayuda.Campo<TextBox>(f, "txtUser").Text = "juan";
+                    Ayuda.Campo<TextBox>(f, "txtPass").Text = "secreta";
+                    Ayuda.Llamar(f, caso[0], f, EventArgs.Empty);
+
+                    string parametro = HttpUtility.UrlEncode(ce.EncryptData("Usuario/'juan',Clave/'secreta'" + caso[2]));
+                    for (int i = 0; i < 50 && !File.Exists(Navegador); i++)
+                        Thread.Sleep(100);
+                    Assert.Equal("https://portal2.example/" + caso[1] + "?parametro=" + parametro + "&s=1", File.ReadAllText(Navegador).Trim());
+                }
+                foreach (FormInstall abierto in Application.OpenForms.OfType<FormInstall>().ToList())
+                    abierto.Close();
             }
         }
 
