@@ -1131,16 +1131,13 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
         {
             X509Store store1 = new X509Store("My", StoreLocation.CurrentUser);
             store1.Open(OpenFlags.ReadOnly);
-            X509Certificate2 cert1 = new X509Certificate2();
+            X509Certificate2 cert1 = null;
             X509Certificate2Collection collection1 = X509Certificate2UI.SelectFromCollection(store1.Certificates,
                 "Seleccione el certificado para Verificar",
                 "Seleccione el certificado para Verificar", X509SelectionFlag.SingleSelection);
             if (collection1.Count > 0)
             {
-                cert1 = X509Certificate2UI.SelectFromCollection(store1.Certificates,
-                "Seleccione el certificado para Verificar",
-                "Seleccione el certificado para Verificar",
-                X509SelectionFlag.SingleSelection)[0];
+                cert1 = collection1[0];
             }
 
             store1.Close();

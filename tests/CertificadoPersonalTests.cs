@@ -22,11 +22,14 @@ namespace ZenleRa.Tests
         {
             Ayuda.Agregar(Ayuda.Certificado("Juan Perez", true), "My");
             Ayuda.Agregar(Ayuda.Certificado("Ana Gomez", false), "My");
+            Func<Form, bool> elegir = Ayuda.Elegir("Juan Perez");
+            int selectores = 0;
             using (FormMain f = new FormMain())
-            using (Dialogos d = new Dialogos(Ayuda.Elegir("Juan Perez")))
+            using (Dialogos d = new Dialogos(s => elegir(s) && ++selectores > 0))
             {
                 Ayuda.Llamar(f, "cmdProbarClaves_Click", f, EventArgs.Empty);
                 Assert.Equal("Certificado Verificado|El Certificado seleccionado es correcto.", d.Todo);
+                Assert.Equal(1, selectores);
             }
         }
 

@@ -51,6 +51,18 @@ namespace ZenleRa.Tests
         }
 
         [Fact]
+        public void SolicitarConClaseAYSinCertificadoElegidoPideElegirUno()
+        {
+            Ayuda.Agregar(Ayuda.Certificado("Juan Perez", false), "My");
+            using (FormMain f = new FormMain())
+            using (Dialogos d = new Dialogos(Ayuda.Elegir(null)) { Respuesta = "Yes" })
+            {
+                Ayuda.Llamar(f, "cmdSolicitar_Click", f, EventArgs.Empty);
+                Assert.Equal(new[] { "Certificado Clase A|Si usted posee un Certificado Clase A haga click en SI.", "ALERTA|Debe seleccionar un certificado", "|Debe ingresar el Nombre de Usuario para continuar" }, d.Cajas);
+            }
+        }
+
+        [Fact]
         public void SolicitarYDescargarEnvianLasCredencialesSoloPorHttps()
         {
             ClaseEncripta ce = new ClaseEncripta("<encryption-key>");
