@@ -1265,6 +1265,10 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
         {
             X509Certificate2 cert = new X509Certificate2();
             cert = GetCertificateForRenew();
+            if (cert == null)
+            {
+                return;
+            }
             string valTrunsmb = cert.Thumbprint;
 
             byte[] signedBytes;
@@ -1319,9 +1323,14 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
         {
             X509Store store1 = new X509Store("My", StoreLocation.CurrentUser);
             store1.Open(OpenFlags.ReadOnly);
-            X509Certificate2 cert1 = X509Certificate2UI.SelectFromCollection(store1.Certificates,
+            X509Certificate2 cert1 = null;
+            X509Certificate2Collection collection1 = X509Certificate2UI.SelectFromCollection(store1.Certificates,
             "Seleccione el certificado para Renovar",
-            "Seleccione el certificado para Renovar", X509SelectionFlag.SingleSelection)[0];
+            "Seleccione el certificado para Renovar", X509SelectionFlag.SingleSelection);
+            if (collection1.Count > 0)
+            {
+                cert1 = collection1[0];
+            }
             store1.Close();
 
             return cert1;
