@@ -475,9 +475,10 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             string readText = "";
             string procesadas="", no_procesadas="";
 
+            System.IO.StreamReader myFile = null;
             try
             {
-                System.IO.StreamReader myFile = new System.IO.StreamReader(txtAddress.Text);
+                myFile = new System.IO.StreamReader(txtAddress.Text);
                 
                 while ((readText = myFile.ReadLine()) != null)
                 {
@@ -492,14 +493,16 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                  runScript();
                 textBoxInfo.Text = textBoxInfo.Text + "\r\nUrls agregadas satisfactoriamente: \r\n" + procesadas + 
                     "\r\n\r\nUrls que no pudieron ser agregadas: \r\n" + no_procesadas;
-               
-
-                myFile.Close();
             }
 
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                if (myFile != null)
+                    myFile.Close();
             }
         }
 
