@@ -391,8 +391,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
         private static string ObtenerOs()
         {
             //Primero vamos a studio iar la versión.
-            string ver = Convert.ToString(Environment.OSVersion.Version);
-            ver = ver.Substring(0, 3);
+            string ver = Environment.OSVersion.Version.ToString(2);
             //ahora saco en una variable la primera parte para ver si es 5 (windows xp)
             string primer = Convert.ToString(Environment.OSVersion.Version);
             primer = primer.Substring(0, 1);
