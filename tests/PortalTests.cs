@@ -20,6 +20,14 @@ namespace ZenleRa.Tests
             Ayuda.Limpiar();
         }
 
+        /// <summary>The address that the Internet Explorer stand-in was asked to open, once it has written it.</summary>
+        static string DireccionAbierta()
+        {
+            for (int i = 0; i < 50 && !File.Exists(Navegador); i++)
+                Thread.Sleep(100);
+            return File.ReadAllText(Navegador).Trim();
+        }
+
         [Fact]
         public void RenovarAbreElPortalConElHashCifradoDelCertificado()
         {
@@ -31,9 +39,7 @@ namespace ZenleRa.Tests
                 Ayuda.Llamar(f, "cmdRenovar_Click", f, EventArgs.Empty);
 
                 string parametro = HttpUtility.UrlEncode(new ClaseEncripta("<encryption-key>").EncryptData("hashCert/'" + cert.Thumbprint + "'"));
-                for (int i = 0; i < 50 && !File.Exists(Navegador); i++)
-                    Thread.Sleep(100);
-                Assert.Equal("https://portal2.example/login.aspx?parametro=" + parametro + "&s=1", File.ReadAllText(Navegador).Trim());
+                Assert.Equal("https://portal2.example/login.aspx?parametro=" + parametro + "&s=1", DireccionAbierta());
                 Assert.Empty(d.Cajas);
             }
         }
@@ -78,9 +84,7 @@ namespace ZenleRa.Tests
                     Ayuda.Llamar(f, caso[0], f, EventArgs.Empty);
 
                     string parametro = HttpUtility.UrlEncode(ce.EncryptData("Usuario/'juan',Clave/'secreta'" + caso[2]));
-                    for (int i = 0; i < 50 && !File.Exists(Navegador); i++)
-                        Thread.Sleep(100);
-                    Assert.Equal("https://portal2.example/" + caso[1] + "?parametro=" + parametro + "&s=1", File.ReadAllText(Navegador).Trim());
+                    Assert.Equal("https://portal2.example/" + caso[1] + "?parametro=" + parametro + "&s=1", DireccionAbierta());
                 }
                 foreach (FormInstall abierto in Application.OpenForms.OfType<FormInstall>().ToList())
                     abierto.Close();
