@@ -42,11 +42,11 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             _ism = (IInternetSecurityManager)_securityManager;
 
             radioButtonZone0.Tag = (uint)URLZONE_LOCAL_MACHINE;
-            radioButtonradioButtonZone1.Tag = (uint)URLZONE_INTRANET;
-            radioButtonradioButtonZone2.Tag = (uint)URLZONE_TRUSTED;
-            radioButtonradioButtonZone3.Tag = (uint)URLZONE_INTERNET;
-            radioButtonradioButtonZone4.Tag = (uint)URLZONE_UNTRUSTED;
-            radioButtonradioButtonZone2.Checked = true;
+            radioButtonZone1.Tag = (uint)URLZONE_INTRANET;
+            radioButtonZone2.Tag = (uint)URLZONE_TRUSTED;
+            radioButtonZone3.Tag = (uint)URLZONE_INTERNET;
+            radioButtonZone4.Tag = (uint)URLZONE_UNTRUSTED;
+            radioButtonZone2.Checked = true;
             txtAddress.Text = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\urls.txt";
         }
 
@@ -1723,10 +1723,10 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             this.groupBox1 = new GroupBox();
             this.txtAddress = new TextBox();
             this.groupBox2 = new GroupBox();
-            this.radioButtonradioButtonZone4 = new RadioButton();
-            this.radioButtonradioButtonZone2 = new RadioButton();
-            this.radioButtonradioButtonZone3 = new RadioButton();
-            this.radioButtonradioButtonZone1 = new RadioButton();
+            this.radioButtonZone4 = new RadioButton();
+            this.radioButtonZone2 = new RadioButton();
+            this.radioButtonZone3 = new RadioButton();
+            this.radioButtonZone1 = new RadioButton();
             this.radioButtonZone0 = new RadioButton();
             this.btnClose = new Button();
             this.btnAdd = new Button();
@@ -2145,10 +2145,10 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             this.txtAddress.Size = new Size(328, 20);
             this.txtAddress.TabIndex = 9;
 
-            this.groupBox2.Controls.Add(this.radioButtonradioButtonZone4);
-            this.groupBox2.Controls.Add(this.radioButtonradioButtonZone2);
-            this.groupBox2.Controls.Add(this.radioButtonradioButtonZone3);
-            this.groupBox2.Controls.Add(this.radioButtonradioButtonZone1);
+            this.groupBox2.Controls.Add(this.radioButtonZone4);
+            this.groupBox2.Controls.Add(this.radioButtonZone2);
+            this.groupBox2.Controls.Add(this.radioButtonZone3);
+            this.groupBox2.Controls.Add(this.radioButtonZone1);
             this.groupBox2.Controls.Add(this.radioButtonZone0);
             this.groupBox2.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.groupBox2.Location = new Point(30, 72);
@@ -2158,35 +2158,35 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             this.groupBox2.TabStop = false;
             this.groupBox2.Text = "Zona:";
 
-            this.radioButtonradioButtonZone4.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.radioButtonradioButtonZone4.Location = new Point(16, 112);
-            this.radioButtonradioButtonZone4.Name = "radioButtonradioButtonZone4";
-            this.radioButtonradioButtonZone4.Size = new Size(104, 24);
-            this.radioButtonradioButtonZone4.TabIndex = 4;
-            this.radioButtonradioButtonZone4.Tag = "";
-            this.radioButtonradioButtonZone4.Text = "Restringida";
+            this.radioButtonZone4.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.radioButtonZone4.Location = new Point(16, 112);
+            this.radioButtonZone4.Name = "radioButtonZone4";
+            this.radioButtonZone4.Size = new Size(104, 24);
+            this.radioButtonZone4.TabIndex = 4;
+            this.radioButtonZone4.Tag = "";
+            this.radioButtonZone4.Text = "Restringida";
 
-            this.radioButtonradioButtonZone2.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.radioButtonradioButtonZone2.Location = new Point(16, 64);
-            this.radioButtonradioButtonZone2.Name = "radioButtonradioButtonZone2";
-            this.radioButtonradioButtonZone2.Size = new Size(104, 24);
-            this.radioButtonradioButtonZone2.TabIndex = 3;
-            this.radioButtonradioButtonZone2.Text = "De confianza";
+            this.radioButtonZone2.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.radioButtonZone2.Location = new Point(16, 64);
+            this.radioButtonZone2.Name = "radioButtonZone2";
+            this.radioButtonZone2.Size = new Size(104, 24);
+            this.radioButtonZone2.TabIndex = 3;
+            this.radioButtonZone2.Text = "De confianza";
 
-            this.radioButtonradioButtonZone3.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.radioButtonradioButtonZone3.Location = new Point(16, 88);
-            this.radioButtonradioButtonZone3.Name = "radioButtonradioButtonZone3";
-            this.radioButtonradioButtonZone3.Size = new Size(104, 24);
-            this.radioButtonradioButtonZone3.TabIndex = 2;
-            this.radioButtonradioButtonZone3.Tag = "";
-            this.radioButtonradioButtonZone3.Text = "Internet";
+            this.radioButtonZone3.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.radioButtonZone3.Location = new Point(16, 88);
+            this.radioButtonZone3.Name = "radioButtonZone3";
+            this.radioButtonZone3.Size = new Size(104, 24);
+            this.radioButtonZone3.TabIndex = 2;
+            this.radioButtonZone3.Tag = "";
+            this.radioButtonZone3.Text = "Internet";
 
-            this.radioButtonradioButtonZone1.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.radioButtonradioButtonZone1.Location = new Point(16, 40);
-            this.radioButtonradioButtonZone1.Name = "radioButtonradioButtonZone1";
-            this.radioButtonradioButtonZone1.Size = new Size(104, 24);
-            this.radioButtonradioButtonZone1.TabIndex = 1;
-            this.radioButtonradioButtonZone1.Text = "Intranet";
+            this.radioButtonZone1.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.radioButtonZone1.Location = new Point(16, 40);
+            this.radioButtonZone1.Name = "radioButtonZone1";
+            this.radioButtonZone1.Size = new Size(104, 24);
+            this.radioButtonZone1.TabIndex = 1;
+            this.radioButtonZone1.Text = "Intranet";
 
             this.radioButtonZone0.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.radioButtonZone0.Location = new Point(16, 16);
@@ -2451,10 +2451,10 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
         private GroupBox groupBox1;
         private TextBox txtAddress;
         private GroupBox groupBox2;
-        private RadioButton radioButtonradioButtonZone4;
-        private RadioButton radioButtonradioButtonZone2;
-        private RadioButton radioButtonradioButtonZone3;
-        private RadioButton radioButtonradioButtonZone1;
+        private RadioButton radioButtonZone4;
+        private RadioButton radioButtonZone2;
+        private RadioButton radioButtonZone3;
+        private RadioButton radioButtonZone1;
         private RadioButton radioButtonZone0;
         private Button btnClose;
         private Button btnAdd;
