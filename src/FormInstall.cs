@@ -185,7 +185,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             }
 
             // Create a new instance of the SHA1 object.
-            SHA1Managed SHhash = new SHA1Managed();
+            SHA1Managed sha1 = new SHA1Managed();
 
             // Create a new instance of the UnicodeEncoding class to 
             // convert the string into an array of Unicode bytes.
@@ -195,7 +195,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             byte[] encodedBytes = encoder.GetBytes(text);
 
             // Compute the message digest.
-            byte[] hashedBytes = SHhash.ComputeHash(encodedBytes);
+            byte[] hashedBytes = sha1.ComputeHash(encodedBytes);
 
             return sourcePrivateKey.SignHash(hashedBytes, CryptoConfig.MapNameToOID("SHA1"));
         }

@@ -229,7 +229,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
 
         private void cmdSolicitar_Click(object sender, EventArgs e)
         {
-            string valTrunsmb = "";
+            string valThumbprint = "";
             if (MessageBox.Show("Si usted posee un Certificado Clase A haga click en SI."
                 , "Certificado Clase A"
                 , MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
@@ -239,7 +239,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                     X509Certificate2 cert = GetCertificate();
                     if (cert != null)
                     {
-                        valTrunsmb = cert.Thumbprint;
+                        valThumbprint = cert.Thumbprint;
                     }
                     else
                     {
@@ -262,7 +262,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                 MessageBox.Show("Debe ingresar la contraseña para continuar");
                 return;
             }
-            string parametro = "Usuario/'" + txtUser.Text + "',Clave/'" + txtPass.Text + "',Hash/'" + valTrunsmb + "'";
+            string parametro = "Usuario/'" + txtUser.Text + "',Clave/'" + txtPass.Text + "',Hash/'" + valThumbprint + "'";
             ClaseEncripta ce = new ClaseEncripta("<encryption-key>");
             string parametroEnc = ce.EncryptData(parametro);
             string url = System.Web.HttpUtility.UrlEncode(parametroEnc);
@@ -344,8 +344,8 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             startInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Maximized;
             System.Diagnostics.Process.Start(startInfo);
 
-            FormInstall a = new FormInstall();
-            a.Show();
+            FormInstall formInst = new FormInstall();
+            formInst.Show();
         }
 
         private void imgFlecha3_Click(object sender, EventArgs e)
@@ -1271,7 +1271,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             {
                 return;
             }
-            string valTrunsmb = cert.Thumbprint;
+            string valThumbprint = cert.Thumbprint;
 
             byte[] signedBytes;
             try
@@ -1284,7 +1284,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                 return;
             }
 
-            string parametro = "hashCert/'" + valTrunsmb + "'";
+            string parametro = "hashCert/'" + valThumbprint + "'";
             string url;
             ClaseEncripta ce = new ClaseEncripta("<encryption-key>");
             string parametroEnc = ce.EncryptData(parametro);
@@ -1513,9 +1513,9 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
         private static bool VerificarWindowsDiezExiste()
         {
             bool ret = false;
-            var test = Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows NT\CurrentVersion", "ProductName", "");
+            var productName = Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows NT\CurrentVersion", "ProductName", "");
 
-            if (test.ToString().Contains("Windows 10"))
+            if (productName.ToString().Contains("Windows 10"))
             {
                 ret = true;
             }
@@ -1557,11 +1557,11 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             {
                 PIN = frm.PW;
             }
-            System.IO.DirectoryInfo asd = null;
+            System.IO.DirectoryInfo carpetaRespaldo = null;
 
             try
             {
-                asd = System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "//Respaldo" + DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString());
+                carpetaRespaldo = System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "//Respaldo" + DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString());
             }
             catch (Exception ex)
             {
@@ -1600,7 +1600,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
 
                         byte[] cbody = cert.Export(X509ContentType.Pfx, PIN);
 
-                        System.IO.File.WriteAllBytes(asd.FullName + "//" + file, cbody);
+                        System.IO.File.WriteAllBytes(carpetaRespaldo.FullName + "//" + file, cbody);
 
                         dbg.addLine("Certificado exportado.");
                     }
@@ -1639,7 +1639,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
 
                         byte[] cbody2 = certRequest.Export(X509ContentType.Pfx, PIN);
 
-                        System.IO.File.WriteAllBytes(asd.FullName + "//" + file2, cbody2);
+                        System.IO.File.WriteAllBytes(carpetaRespaldo.FullName + "//" + file2, cbody2);
 
                         dbg.addLine("Solicitud exportada.");
                     }
