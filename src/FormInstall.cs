@@ -268,7 +268,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                         return;
                     }
                     //Cargamos el certificado a instalar
-                    X509Certificate2 cert = new System.Security.Cryptography.X509Certificates.X509Certificate2(item);
+                    X509Certificate2 cert = new X509Certificate2(item);
 
                     X509Store store = null;
                     X509Certificate2Collection certs = new X509Certificate2Collection();

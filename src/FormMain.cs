@@ -41,11 +41,11 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             _securityManager = Activator.CreateInstance(comType);
             _ism = (IInternetSecurityManager)_securityManager;
 
-            radioButtonZone0.Tag = (uint)URLZONE_LOCAL_MACHINE;
-            radioButtonZone1.Tag = (uint)URLZONE_INTRANET;
-            radioButtonZone2.Tag = (uint)URLZONE_TRUSTED;
-            radioButtonZone3.Tag = (uint)URLZONE_INTERNET;
-            radioButtonZone4.Tag = (uint)URLZONE_UNTRUSTED;
+            radioButtonZone0.Tag = URLZONE_LOCAL_MACHINE;
+            radioButtonZone1.Tag = URLZONE_INTRANET;
+            radioButtonZone2.Tag = URLZONE_TRUSTED;
+            radioButtonZone3.Tag = URLZONE_INTERNET;
+            radioButtonZone4.Tag = URLZONE_UNTRUSTED;
             radioButtonZone2.Checked = true;
             txtAddress.Text = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\urls.txt";
         }
@@ -1165,7 +1165,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                 string search = "";
                 foreach (string s in variables)
                 {
-                    if (s.Trim().StartsWith("CN")) search = s.Trim().Substring(3).ToString() + " " + cert.FriendlyName;
+                    if (s.Trim().StartsWith("CN")) search = s.Trim().Substring(3) + " " + cert.FriendlyName;
                 }
                 
 
@@ -1399,11 +1399,11 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                 while (en.MoveNext())
                 {
                     X509Certificate2 cert = en.Current;
-                    if (!String.IsNullOrEmpty(cert.SubjectName.Name.ToString()))
+                    if (!String.IsNullOrEmpty(cert.SubjectName.Name))
                     {
                         string CN = getCN(cert.Subject);
                        
-                        if (!String.IsNullOrEmpty(cert.SubjectName.Name.ToString()))
+                        if (!String.IsNullOrEmpty(cert.SubjectName.Name))
                         {
                             X509Certificate2Enumerator enfreshclient = store.Certificates.GetEnumerator();
                             while (enfreshclient.MoveNext())
@@ -1413,9 +1413,9 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                                 if (certp.SerialNumber != cert.SerialNumber)
                                 {
                                     {
-                                        if (!String.IsNullOrEmpty(certp.Subject.ToString()))
+                                        if (!String.IsNullOrEmpty(certp.Subject))
                                         {
-                                            if (!String.IsNullOrEmpty(certp.SubjectName.Name.ToString()))
+                                            if (!String.IsNullOrEmpty(certp.SubjectName.Name))
                                             {
                                                 if (CN == getCN(certp.Subject))
                                                 {
