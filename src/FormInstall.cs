@@ -177,8 +177,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
         private byte[] SignCertificate(string text, X509Certificate2 cert)
         {
             // Access Private Key in order to sign and add our secret message
-            RSACryptoServiceProvider sourcePrivateKey = null;
-            sourcePrivateKey = (RSACryptoServiceProvider)cert.PrivateKey;
+            RSACryptoServiceProvider sourcePrivateKey = (RSACryptoServiceProvider)cert.PrivateKey;
             if (sourcePrivateKey == null)
             {
                 throw new Exception("La clave privada esta dañada.");
@@ -215,9 +214,8 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             abrirArchivo.Multiselect = false;
             if (abrirArchivo.ShowDialog() == DialogResult.OK)
             {
-                string tempo = abrirArchivo.FileName;
-                path = tempo;
-                pathCertificado[0] = tempo;
+                path = abrirArchivo.FileName;
+                pathCertificado[0] = path;
             }
             if (path.Equals(""))
             {
@@ -270,16 +268,13 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                     //Cargamos el certificado a instalar
                     X509Certificate2 cert = new X509Certificate2(item);
 
-                    X509Store store = null;
-                    X509Certificate2Collection certs = new X509Certificate2Collection();
-
                     // Obtener el thumbprint
                     string thumbprint = cert.Thumbprint;
-                    store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+                    X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
                     store.Open(OpenFlags.ReadOnly);
                     // validOnly is false, so expired or untrusted copies of the certificate still
                     // count as installed.
-                    certs = store.Certificates.Find(X509FindType.FindByThumbprint, thumbprint, false);
+                    X509Certificate2Collection certs = store.Certificates.Find(X509FindType.FindByThumbprint, thumbprint, false);
 
                     foreach (X509Certificate2 certi in certs)
                     {
@@ -294,7 +289,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                         {
                             // The signature is thrown away. The call only proves the key is
                             // usable; if it throws, the outer catch records the message.
-                            byte[] sign = SignCertificate("Prueba", certi);
+                            SignCertificate("Prueba", certi);
                             mensaje.AppendLine("Usted ya posee instalado el certificado en personal y funciona correctamente.");
                         }
                     }
@@ -339,7 +334,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                                     store.Close();
                                     try
                                     {
-                                        byte[] sign = SignCertificate("Prueba", cert);
+                                        SignCertificate("Prueba", cert);
                                         mensaje.AppendLine("Certificado Instalado Correctamente.");
                                     }
                                     catch (Exception ex)
@@ -377,7 +372,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                                 this.installCert(cert, certObtenido);
                                 try
                                 {
-                                    byte[] sign = SignCertificate("Prueba", cert);
+                                    SignCertificate("Prueba", cert);
                                     mensaje.AppendLine("Certificado Instalado Correctamente");
                                 }
                                 catch (Exception ex)
@@ -399,7 +394,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                                     this.installCert(cert, certObtenido);
                                     try
                                     {
-                                        byte[] sign = SignCertificate("Prueba", cert);
+                                        SignCertificate("Prueba", cert);
                                         mensaje.AppendLine("Certificado Instalado Correctamente.");
                                     }
                                     catch (Exception ex)
@@ -421,7 +416,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                                         this.installCert(cert, certObtenido);
                                         try
                                         {
-                                            byte[] sign = SignCertificate("Prueba", cert);
+                                            SignCertificate("Prueba", cert);
                                             mensaje.AppendLine("Certificado Instalado Correctamente.");
                                         }
                                         catch (Exception ex)

@@ -360,8 +360,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             {
                 if (certi.FriendlyName != null)
                 {
-                    byte[] signed;
-                    signed = SignCertificate("Prueba", certi);
+                    SignCertificate("Prueba", certi);
                     MetroFramework.MetroMessageBox.Show(this,"El Certificado seleccionado es correcto.",
             "Certificado Verificado",MessageBoxButtons.OK ,MessageBoxIcon.Information);                         
                     
@@ -436,16 +435,12 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
         public bool WebSiteIsAvailable(string Url)
         {
             string fail = string.Empty;
-            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(Url);
-            req.Credentials = System.Net.CredentialCache.DefaultCredentials;
-            req.Method = "GET";
-            req.ReadWriteTimeout = 1000000;
             try
             {
                 using (WebClient client = new WebClient())
                 {
                     client.Headers[HttpRequestHeader.UserAgent] = "Mozilla/5.0 (Windows; U; Windows NT 6.1; en-US; rv:1.9.2.13) Gecko/20101203 Firefox/3.6.13";
-                    string reply = client.DownloadString(Url);
+                    client.DownloadString(Url);
                 }
             }
             catch (WebException ex)
@@ -807,8 +802,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
 
                 while ((readText = myFile.ReadLine()) != null)
                 {
-                    string[] myValues = new string[2];
-                    myValues = readText.Split('=');
+                    string[] myValues = readText.Split('=');
                     m_lookupTable.Rows.Add(myValues[0], myValues[1]);
                 }
 
@@ -1055,8 +1049,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
 
                 while ((readText = myFile.ReadLine()) != null)
                 {
-                    string[] myValues = new string[2];
-                    myValues = readText.Split('=');
+                    string[] myValues = readText.Split('=');
                     m_lookupTable.Rows.Add(myValues[0], myValues[1]);
                 }
 
@@ -1105,14 +1098,12 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
 
             try
             {
-                string currentVersion = string.Empty;
-                currentVersion = Application.ProductVersion;
+                string currentVersion = Application.ProductVersion;
                 this.Text = "Portal Suscriptor - Nexora Config v" + currentVersion;
                 ZenleRa.WSENCODE.Service objService = new ZenleRa.WSENCODE.Service();
 
                 objService.Url = "http://portal.example/webservicefd/service.asmx";
                 string versionVigente = objService.ChequearVersionEC(currentVersion);
-                string urlNueva = string.Empty;
 
                 if (versionVigente != "OK")
                 {
@@ -1226,9 +1217,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
         private string Encriptar(string mensaje, X509Certificate2 certificado)
         {
             byte[] bytes = Encoding.Unicode.GetBytes(mensaje);
-            RSACryptoServiceProvider RSA = new RSACryptoServiceProvider();
-            X509Certificate2 cert1 = certificado;
-            RSA = (RSACryptoServiceProvider)cert1.PublicKey.Key;
+            RSACryptoServiceProvider RSA = (RSACryptoServiceProvider)certificado.PublicKey.Key;
             return Convert.ToBase64String(RSA.Encrypt(bytes, false));
 
         }
@@ -1242,8 +1231,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
         private byte[] SignCertificate(string text, X509Certificate2 cert)
         {
 
-            RSACryptoServiceProvider privateKey = null;
-            privateKey = (RSACryptoServiceProvider)cert.PrivateKey;
+            RSACryptoServiceProvider privateKey = (RSACryptoServiceProvider)cert.PrivateKey;
 
             if (privateKey == null)
             {
@@ -1252,10 +1240,9 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
 
             SHA1Managed sha1 = new SHA1Managed();
             UnicodeEncoding encoding = new UnicodeEncoding();
-            byte[] signedData, data = encoding.GetBytes(text);
+            byte[] data = encoding.GetBytes(text);
             byte[] hash = sha1.ComputeHash(data);
-            signedData = privateKey.SignHash(hash, CryptoConfig.MapNameToOID("SHA1"));
-            return signedData;
+            return privateKey.SignHash(hash, CryptoConfig.MapNameToOID("SHA1"));
         }
         //--------------------------------------------------------------
         private void cmbSin_SelectedIndexChanged(object sender, EventArgs e)
@@ -1265,18 +1252,16 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
         //--------------------------------------------------------------
         private void cmdRenovar_Click(object sender, EventArgs e)
         {
-            X509Certificate2 cert = new X509Certificate2();
-            cert = GetCertificateForRenew();
+            X509Certificate2 cert = GetCertificateForRenew();
             if (cert == null)
             {
                 return;
             }
             string valThumbprint = cert.Thumbprint;
 
-            byte[] signedBytes;
             try
             {
-                signedBytes = SignCertificate("Prueba1", cert);
+                SignCertificate("Prueba1", cert);
             }
             catch (Exception ex)
             {
@@ -1460,7 +1445,6 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                 int IPosIni = 0;
                 int IPosFin = 0;
 
-                string txt = dn;
                 //busco la posicion de "CN="
                 IPosIni = dn.IndexOf("CN=") + 3;
                 //busco la siguiente coma a partir de la posicion de "CN="
