@@ -125,7 +125,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             ActionBegin(1);
             System.Threading.Thread.Sleep(1000);
 
-            SetTrustedZoneAccions(2);
+            SetTrustedZoneAccions((int)URLZONE_TRUSTED);
                         
             ActionFinalize(1, true);
            
@@ -134,7 +134,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             ActionBegin(2);
             this.Refresh();
             textBoxInfo.Text = "Desmarcando HTTPS\r\n";
-            SetHttpsIeZone(false, 2);
+            SetHttpsIeZone(false, (int)URLZONE_TRUSTED);
             textBoxInfo.Text = textBoxInfo.Text + "\r\n";
             textBoxInfo.Text = textBoxInfo.Text + "Agregando URL's de Nexora como sitios de confianza\r\n";
 
@@ -452,7 +452,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
 
         private void runScript()
         {
-            SetTrustedZoneAccions(2);
+            SetTrustedZoneAccions((int)URLZONE_TRUSTED);
 
             System.Diagnostics.Process p = new System.Diagnostics.Process();
 
@@ -476,7 +476,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                 
                 while ((readText = myFile.ReadLine()) != null)
                 {
-                    pass=_ism.SetZoneMapping(URLZONE_TRUSTED, readText, 0);
+                    pass=_ism.SetZoneMapping(URLZONE_TRUSTED, readText, SZM_CREATE);
                     if (pass == 0) procesadas = readText + "\r\n" +  procesadas;
                         else no_procesadas = readText + "\r\n" + no_procesadas;
                     urlsCount++;
