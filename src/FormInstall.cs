@@ -83,7 +83,7 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
 
                 ProcessStartInfo startInfo = new ProcessStartInfo(executable);
                 startInfo.WorkingDirectory = Application.StartupPath;
-                startInfo.Verb = "runat";
+                startInfo.Verb = "runas";
                 startInfo.UseShellExecute = false;
                 // The file path is quoted because it may contain spaces. The serial number follows
                 // as a second argument.
