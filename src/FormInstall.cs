@@ -127,18 +127,18 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             X509Certificate2 cert = null;
             try
             {
-                X509Store raiz = new X509Store(nombreStore, StoreLocation.CurrentUser);
-                raiz.Open(OpenFlags.ReadOnly);
+                X509Store almacen = new X509Store(nombreStore, StoreLocation.CurrentUser);
+                almacen.Open(OpenFlags.ReadOnly);
 
-                foreach (X509Certificate2 certRoot in raiz.Certificates)
+                foreach (X509Certificate2 certAlmacen in almacen.Certificates)
                 {
-                    if (publicKey == certRoot.GetPublicKeyString())
+                    if (publicKey == certAlmacen.GetPublicKeyString())
                     {
-                        if (certRoot.HasPrivateKey)
-                            cert = certRoot;
+                        if (certAlmacen.HasPrivateKey)
+                            cert = certAlmacen;
                     }
                 }
-                raiz.Close();
+                almacen.Close();
                 return cert;
             }
             catch (Exception)
@@ -155,18 +155,18 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
         {
             bool encontrado = false;
 
-            X509Store raiz = new X509Store(nombreStore, StoreLocation.CurrentUser);
-            raiz.Open(OpenFlags.ReadOnly);
+            X509Store almacen = new X509Store(nombreStore, StoreLocation.CurrentUser);
+            almacen.Open(OpenFlags.ReadOnly);
            
-            foreach (X509Certificate2 certRoot in raiz.Certificates)
+            foreach (X509Certificate2 certAlmacen in almacen.Certificates)
             {
-                if (publicKey == certRoot.GetPublicKeyString())
+                if (publicKey == certAlmacen.GetPublicKeyString())
                 {
-                    if (certRoot.HasPrivateKey)
+                    if (certAlmacen.HasPrivateKey)
                         encontrado = true;
                 }
             }
-            raiz.Close();
+            almacen.Close();
             return encontrado;
         }
 

@@ -1153,14 +1153,14 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                 X509Certificate2 cert = en.Current;
                 string n = cert.Subject;
                 string[] variables = n.Split(',');
-                string search = "";
+                string alias = "";
                 foreach (string s in variables)
                 {
-                    if (s.Trim().StartsWith("CN")) search = s.Trim().Substring(3) + " " + cert.FriendlyName;
+                    if (s.Trim().StartsWith("CN")) alias = s.Trim().Substring(3) + " " + cert.FriendlyName;
                 }
                 
 
-                table.Rows.Add(cert.Thumbprint, search);
+                table.Rows.Add(cert.Thumbprint, alias);
             }
 
             table.Rows.Add("A", "Solicitud Clase A");
@@ -1390,10 +1390,10 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
                        
                         if (!String.IsNullOrEmpty(cert.SubjectName.Name))
                         {
-                            X509Certificate2Enumerator enfreshclient = store.Certificates.GetEnumerator();
-                            while (enfreshclient.MoveNext())
+                            X509Certificate2Enumerator enOtros = store.Certificates.GetEnumerator();
+                            while (enOtros.MoveNext())
                             {
-                                X509Certificate2 certp = enfreshclient.Current;
+                                X509Certificate2 certp = enOtros.Current;
                                 
                                 if (certp.SerialNumber != cert.SerialNumber)
                                 {
