@@ -12,7 +12,6 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
     public partial class FormInstall : Form
     {
         private bool estado;
-        private string[] pathCertificado;
 
         public FormInstall()
         {
@@ -21,8 +20,6 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
 
         private void FormInstall_Load(object sender, EventArgs e)
         {
-            // Only slot 0 is ever used. It keeps the file chosen in the dialog.
-            pathCertificado = new string[100];
             estado = false;
             btnCargarCertificado.FlatStyle = FlatStyle.Flat;
             pnlInstalarCert.AllowDrop = true;
@@ -215,7 +212,6 @@ namespace Valmevel.ActiveX.SettingUp.UrlZoneMap
             if (abrirArchivo.ShowDialog() == DialogResult.OK)
             {
                 path = abrirArchivo.FileName;
-                pathCertificado[0] = path;
             }
             if (path.Equals(""))
             {
